@@ -51,14 +51,13 @@ namespace RavanArchery
                 // can still hit.
                 Rectangle touch = new Rectangle((int)gesture.Position.X, (int)gesture.Position.Y, 50, 50);
 
-                // The two checks are separate ifs, so a touch box that overlaps both buttons
-                // raises both events, resume first and then restart.
+                // Only one of the two fires: a touch box that overlaps both buttons resumes.
                 if(touch.Intersects(m_resumeRect))
                 {
                     int level = m_level;
                     RaiseNextLevelEvent(level, false);
                 }
-                if(touch.Intersects(m_beginRect))
+                else if(touch.Intersects(m_beginRect))
                 {
                     // Restart always goes back to level 1, with the flag set to true.
                     RaiseNextLevelEvent(1, true);

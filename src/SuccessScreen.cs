@@ -21,6 +21,8 @@ namespace RavanArchery
 
         public override void Initialize(SpriteBatch sprite, ContentBackup content, GraphicsDeviceManager graphics, float scalingX, float scalingY, int levelNum)
         {
+            m_scalingFactorX = scalingX;
+            m_scalingFactorY = scalingY;
             m_transBg = content.LoadTexture("Content/successtrans");
             m_successBg = content.LoadTexture("Content/successbg");
         }
@@ -30,13 +32,13 @@ namespace RavanArchery
         {          
                         // Drawn first so the overlay lands on top of it. Size is texture pixels
                         // times the scaling factors, e.g. 800 wide at 1.5 gives 1200, with the top
-                        // edge pushed down by Level.Gap.
-                        SpriteBatch.Draw(m_successBg, new Rectangle(0, Level.Gap, (int)(m_successBg.Width * m_scalingFactorX),
+                        // edge pushed down by Gap.
+                        SpriteBatch.Draw(m_successBg, new Rectangle(0, Gap, (int)(m_successBg.Width * m_scalingFactorX),
             (int)(m_successBg.Height * m_scalingFactorY)), Color.White);
 
             // Same placement and scaling as the background, so the translucent layer covers it
             // exactly. White leaves the texture untinted.
-            SpriteBatch.Draw(m_transBg, new Rectangle(0, Level.Gap, (int)(m_transBg.Width * m_scalingFactorX),
+            SpriteBatch.Draw(m_transBg, new Rectangle(0, Gap, (int)(m_transBg.Width * m_scalingFactorX),
             (int)(m_transBg.Height * m_scalingFactorY)), Color.White);
         }
     }
