@@ -888,7 +888,7 @@ namespace RavanArchery
                 m_headFallVect.X += (int)(20 * m_scalingFactorX);
             }
 
-            if (m_headFallVect.X > 800 * m_scalingFactorX)
+            if (m_headFall == true && m_headFallVect.X > 800 * m_scalingFactorX)
             {
                 m_headFall = false;
                 endLevel = true;
