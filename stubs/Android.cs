@@ -128,10 +128,7 @@ namespace Android.Content.PM
 {
     public enum LaunchMode
     {
-        Multiple,
-        SingleTop,
-        SingleTask,
-        SingleInstance
+        SingleInstance = 3
     }
 
     public enum ScreenOrientation
