@@ -19,11 +19,10 @@ namespace admobDemo.AndroidPhone.ad
         /// <summary>
         /// Loads a request on the view; set the view's AdListener first to hear of the load.
         /// </summary>
-        public static AdView CustomBuild(AdView ad)
+        public static void CustomBuild(AdView ad)
         {
             AdRequest request = new AdRequest.Builder().Build();
             ad.LoadAd(request);
-            return ad;
         }
     }
 }

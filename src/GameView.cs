@@ -31,7 +31,6 @@ namespace RavanArchery
         float m_scalingFactorY;
         int m_levelNumber = 1;
         int m_score;
-        bool m_gameOver;
 
         public GameView()
         {
@@ -139,10 +138,6 @@ namespace RavanArchery
             {
                 ShowScreen(new SuccessScreen());
             }
-            else
-            {
-                m_gameOver = true;
-            }
         }
 
         void OnFailure(int level)
@@ -161,7 +156,6 @@ namespace RavanArchery
                 m_score = 0;
             }
             m_levelNumber = level;
-            m_gameOver = false;
             ShowScreen(Levels[level - 1]());
         }
 
@@ -171,7 +165,8 @@ namespace RavanArchery
         /// </summary>
         public void SaveGameData()
         {
-            File.WriteAllText(SaveFile, (m_gameOver ? 1 : m_levelNumber) + " " + m_score);
+            bool gameOver = ((Level)m_currentLevel).GameOver;
+            File.WriteAllText(SaveFile, (gameOver ? 1 : m_levelNumber) + " " + m_score);
         }
 
         public void SendStartData()
