@@ -512,10 +512,12 @@ namespace RavanArchery
                         if (m_name == "MainHead")
                         {
                             m_mainHead = true;
+                            m_normHead = false;
                         }
                         else if (m_name == "Ravan")
                         {
                             m_normHead = true;
+                            m_mainHead = false;
                         }
 
                         if (EnableSounds == true)
